@@ -1,0 +1,253 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Drives play through the progress field: 0 intro wait, 1 activate gameCore, 2 live play, 3
+/// waiting for remains to reach zero, 4 knocked out.
+/// </summary>
+[Serializable]
+public class StateManager : MonoBehaviour
+{
+	public GameObject tSC;
+
+	public GameObject tST;
+
+	public GameObject tRD;
+
+	public GameObject tGS;
+
+	public GameObject tGO;
+
+	public GameObject tGR;
+	
+	public GameObject tRC;
+
+	public GameObject tRC2;
+
+	public GameObject tRC3;
+
+	public GameObject gameCore;
+
+	public GameObject damageEffect;
+
+	public GameObject hpDisplay;
+
+	public GameObject hpBlink;
+
+	public GameObject scoreDisplay;
+
+	public GameObject streakDisplay;
+
+	public string dataFile;
+
+	private float maxHitPoint;
+
+	private int hpBarLength;
+
+	private short progress;
+
+	private string hpBar;
+
+	private int draftRcdStreak;
+
+	public float tempTime;
+
+	public StateManager()
+	{
+		this.dataFile = "doesn000.sav";
+		this.maxHitPoint = (float)15;
+	}
+	
+	/// <summary>
+	/// Resets the shared Com state so a reloaded scene never inherits hit points, score or pause
+	/// from the last run.
+	/// </summary>
+	public virtual void Awake()
+	{
+		global::Com.hitPoint = this.maxHitPoint;
+		global::Com.score = 0;
+		global::Com.streak = 0;
+		global::Com.damaged = false;
+		global::Com.pause = false;
+		global::Com.answer = 0;
+		global::Com.remains = 0;
+		global::Com.progress = 0;
+		global::Com.blockNumber = 0;
+		global::Com.exactitude = true;
+		global::Com.disposal = false;
+		global::Com.knockOut = false;
+	}
+	
+	public virtual void Start()
+	{
+		this.animation.Play("IntroManager");
+	}
+	
+	public virtual void Update()
+	{
+		if (this.progress == 0)
+		{
+			this.tempTime = this.tempTime + Time.deltaTime;
+			// The intro waits 2.5 seconds of scaled time before gameCore is switched on.
+			if (!(this.tempTime <= (float)2.5))
+			{
+				this.progress = (short)1;
+			}
+		}
+		if (this.progress == 1)
+		{
+			this.gameCore.SetActive(true);
+			this.progress = (short)2;
+		}
+		if (this.progress == 2)
+		{
+			// Solid bar uses floor and the blink bar uses ceil, so with 15 max and 7 hit points
+			// the bars show 4 and 5 marks; the extra mark is the part being lost.
+			this.hpBarLength = Mathf.FloorToInt(global::Com.hitPoint / this.maxHitPoint * (float)10);
+			MonoBehaviour.print(this.hpBarLength);
+			// Reset to null so the string is rebuilt from empty each frame; at zero hit points the
+			// text stays null.
+			this.hpBar = null;
+			while (0 < this.hpBarLength)
+			{
+				this.hpBar = RuntimeServices.op_Addition(this.hpBar, "|");
+				this.hpBarLength--;
+			}
+			((TextMesh)(TextMesh)this.hpDisplay.GetComponent(typeof(TextMesh))).text = this.hpBar;
+			this.hpBarLength = Mathf.CeilToInt(global::Com.hitPoint / this.maxHitPoint * (float)10);
+			MonoBehaviour.print(this.hpBarLength);
+			this.hpBar = null;
+			while (0 < this.hpBarLength)
+			{
+				this.hpBar = RuntimeServices.op_Addition(this.hpBar, "|");
+				this.hpBarLength--;
+			}
+			((TextMesh)(TextMesh)this.hpBlink.GetComponent(typeof(TextMesh))).text = this.hpBar;
+			((TextMesh)(TextMesh)this.scoreDisplay.GetComponent(typeof(TextMesh))).text = global::Com.score.ToString("0000000");
+			((TextMesh)(TextMesh)this.streakDisplay.GetComponent(typeof(TextMesh))).text = global::Com.streak.ToString();
+			// Best streak of this run is kept here, since Com.streak can drop back before the run
+			// ends.
+			if (global::Com.streak > this.draftRcdStreak)
+			{
+				this.draftRcdStreak = global::Com.streak;
+			}
+			if (global::Com.damaged)
+			{
+				// Cleared first so one damage flag spawns exactly one effect.
+				global::Com.damaged = false;
+				UnityEngine.Object.Instantiate(this.damageEffect);
+			}
+			// Zero or below ends play; progress moves to 3 so this block, and the escape pause, no
+			// longer run.
+			if (!(global::Com.hitPoint > (float)0))
+			{
+				UnityEngine.Object.Destroy(GameObject.Find("BlockController"));
+				this.animation.Play("OutroManager", PlayMode.StopAll);
+				Camera.main.audio.Stop();
+				this.progress = (short)3;
+			}
+			if (Input.GetKeyUp("escape"))
+			{
+				if (!global::Com.pause)
+				{
+					// Pausing sets timeScale to zero, which also freezes the intro timer and
+					// anything driven by deltaTime.
+					Time.timeScale = (float)0;
+					global::Com.pause = true;
+				}
+				else
+				{
+					Time.timeScale = (float)1;
+					global::Com.pause = false;
+				}
+			}
+		}
+		// knockOut waits until Com.remains is zero, so it may be set several frames after hit
+		// points run out.
+		if (this.progress == 3 && global::Com.remains == 0)
+		{
+			global::Com.knockOut = true;
+			this.progress = (short)4;
+		}
+	}
+
+	/// <summary>
+	/// Saves each best separately and shows a different record screen for score and streak, both,
+	/// or neither; a tie never counts as a new best.
+	/// </summary>
+	public virtual void RecordScore()
+	{
+		if (global::Com.score > global::Com.rcdScore && this.draftRcdStreak > global::Com.rcdStreak)
+		{
+			global::Com.rcdScore = global::Com.score;
+			global::Com.rcdStreak = this.draftRcdStreak;
+			ES2.Save(global::Com.rcdScore, RuntimeServices.op_Addition(this.dataFile, "?tag=rcdScore"));
+			ES2.Save(global::Com.rcdStreak, RuntimeServices.op_Addition(this.dataFile, "?tag=rcdStreak"));
+			this.tRC.SetActive(true);
+		}
+		else if (global::Com.score > global::Com.rcdScore)
+		{
+			global::Com.rcdScore = global::Com.score;
+			ES2.Save(global::Com.rcdScore, RuntimeServices.op_Addition(this.dataFile, "?tag=rcdScore"));
+			this.tRC2.SetActive(true);
+		}
+		else if (this.draftRcdStreak > global::Com.rcdStreak)
+		{
+			global::Com.rcdStreak = this.draftRcdStreak;
+			ES2.Save(global::Com.rcdStreak, RuntimeServices.op_Addition(this.dataFile, "?tag=rcdStreak"));
+			this.tRC3.SetActive(true);
+		}
+		else
+		{
+			this.EnableTGR();
+		}
+	}
+
+	public virtual void EnableTSC()
+	{
+		this.tSC.SetActive(true);
+	}
+
+	public virtual void EnableTST()
+	{
+		this.tST.SetActive(true);
+	}
+
+	public virtual void EnableTRD()
+	{
+		this.tRD.SetActive(true);
+	}
+
+	public virtual void EnableTGS()
+	{
+		this.tGS.SetActive(true);
+	}
+
+	public virtual void StartBGM()
+	{
+		Camera.main.audio.Play();
+	}
+
+	public virtual void EnableTGO()
+	{
+		this.tGO.SetActive(true);
+	}
+
+	public virtual void EnableTGR()
+	{
+		this.tGR.SetActive(true);
+	}
+
+	/// <summary>
+	/// Adds one mark to the solid bar text built in the last Update, bringing it up to the blink
+	/// bar's length.
+	/// </summary>
+	public virtual void RiseHpBlink()
+	{
+		this.hpBar = RuntimeServices.op_Addition(this.hpBar, "|");
+		((TextMesh)(TextMesh)this.hpDisplay.GetComponent(typeof(TextMesh))).text = this.hpBar;
+	}
+
+}

@@ -1,0 +1,38 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+/// <summary>
+/// Moves this object toward target on each axis with its own SmoothDamp velocity, reaching it in
+/// about smoothTime seconds.
+/// </summary>
+[Serializable]
+public class TargetCounter : MonoBehaviour
+{
+	public Transform target;
+
+	public float smoothTime;
+
+	/// <summary>
+	/// Velocities must persist between frames; SmoothDamp reads and writes them.
+	/// </summary>
+	private float xVelocity;
+
+	private float yVelocity;
+
+	private float zVelocity;
+
+	public TargetCounter()
+	{
+		this.smoothTime = (float)0.3;
+	}
+	
+	public virtual void Update()
+	{
+		float num = Mathf.SmoothDamp(this.transform.position.x, this.target.position.x, ref this.xVelocity, this.smoothTime);
+		float num2 = Mathf.SmoothDamp(this.transform.position.y, this.target.position.y, ref this.yVelocity, this.smoothTime);
+		float num3 = Mathf.SmoothDamp(this.transform.position.z, this.target.position.z, ref this.zVelocity, this.smoothTime);
+		this.transform.position = new Vector3(num, num2, num3);
+	}
+
+}

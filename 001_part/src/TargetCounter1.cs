@@ -1,0 +1,39 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+/// <summary>
+/// Same follow as TargetCounter, with a log once vertical movement has nearly stopped.
+/// </summary>
+[Serializable]
+public class TargetCounter1 : MonoBehaviour
+{
+	public Transform target;
+
+	public float smoothTime;
+
+	private float xVelocity;
+
+	private float yVelocity;
+
+	private float zVelocity;
+
+	public TargetCounter1()
+	{
+		this.smoothTime = (float)0.3;
+	}
+	
+	public virtual void Update()
+	{
+		float num = Mathf.SmoothDamp(this.transform.position.x, this.target.position.x, ref this.xVelocity, this.smoothTime);
+		float num2 = Mathf.SmoothDamp(this.transform.position.y, this.target.position.y, ref this.yVelocity, this.smoothTime);
+		float num3 = Mathf.SmoothDamp(this.transform.position.z, this.target.position.z, ref this.zVelocity, this.smoothTime);
+		this.transform.position = new Vector3(num, num2, num3);
+		// Logs every frame while the vertical velocity stays below 0.001 in size.
+		if (!(Mathf.Abs(this.yVelocity) >= (float)0.001))
+		{
+			print("OK!!");
+		}
+	}
+
+}

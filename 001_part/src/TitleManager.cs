@@ -1,0 +1,99 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Loads saved bests on entry and reacts to Com.titleLevel set by the menu buttons: 1 starts the
+/// game, 2 opens the result screen.
+/// </summary>
+[Serializable]
+public class TitleManager : MonoBehaviour
+{
+	public Behaviour titleBackExploder;
+	
+	public GameObject titleText;
+	
+	public GameObject titleMenu;
+
+	public GameObject screenMask;
+
+	public GameObject entrySound;
+
+	public GameObject resultScreen;
+
+	public string dataFile;
+
+	public TitleManager()
+	{
+		this.dataFile = "doesn000.sav";
+	}
+
+	public virtual void Awake()
+	{
+		// -1 keeps the buttons inert until ActivateMenuButton sets level 0.
+		global::Com.titleLevel = -1;
+		global::Com.rcdScore = 0;
+		global::Com.rcdStreak = 0;
+		// Missing tags leave the bests at zero, so a first run needs no save file.
+		if (ES2.Exists(RuntimeServices.op_Addition(this.dataFile, "?tag=rcdScore")))
+		{
+			global::Com.rcdScore = ES2.Load<int>(RuntimeServices.op_Addition(this.dataFile, "?tag=rcdScore"));
+		}
+		if (ES2.Exists(RuntimeServices.op_Addition(this.dataFile, "?tag=rcdStreak")))
+		{
+			global::Com.rcdStreak = ES2.Load<int>(RuntimeServices.op_Addition(this.dataFile, "?tag=rcdStreak"));
+		}
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		if (global::Com.titleLevel == 1)
+		{
+			UnityEngine.Object.Instantiate(this.entrySound);
+			this.titleBackExploder.enabled = true;
+			this.titleMenu.SetActive(false);
+			this.screenMask.SetActive(true);
+			StartCoroutine(this.LoadMain());
+			// Reset at once so this branch, and LoadLevel, run only once.
+			global::Com.titleLevel = -1;
+		}
+		if (global::Com.titleLevel == 2)
+		{
+			this.resultScreen.SetActive(true);
+			// Level 3 stops this branch from repeating and tells the old button not to play its
+			// exit animation.
+			global::Com.titleLevel = 3;
+		}
+	}
+
+	public virtual IEnumerator LoadMain()
+	{
+		// 0.9 seconds lets the entry sound and mask play before the scene change.
+		yield return new WaitForSeconds((float)0.9);
+		Application.LoadLevel("scene131121a");
+	}
+
+	public virtual void ActivateTitleText()
+	{
+		this.titleText.SetActive(true);
+	}
+
+	public virtual void ActivateTitleMenu()
+	{
+		this.titleMenu.SetActive(true);
+	}
+
+	public virtual void ActivateMenuButton()
+	{
+		global::Com.titleLevel = 0;
+		global::Com.titleCursor = 100;
+	}
+
+}

@@ -1,0 +1,51 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+/// <summary>
+/// Second menu button; taking the highlight sets 102, which tells TitleMenuButton1 to play its exit
+/// animation.
+/// </summary>
+[Serializable]
+public class TitleMenuButton2 : MonoBehaviour
+{
+	public TitleMenuButton2()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// 104 means the first button took the highlight back, so this one drops it and the cursor
+		// returns to 101.
+		if (global::Com.titleCursor == 104)
+		{
+			this.ButtonOffEffect();
+			global::Com.titleCursor = 101;
+		}
+	}
+
+	public virtual void OnMouseDown()
+	{
+		if (global::Com.titleLevel == 0)
+		{
+			global::Com.titleLevel = 2;
+			global::Com.titleCursor = 105;
+		}
+	}
+
+	public virtual void OnMouseEnter()
+	{
+		if (global::Com.titleLevel == 0 && global::Com.titleCursor == 101)
+		{
+			this.animation.Play("TMBMouseEnter");
+			this.audio.Play();
+			global::Com.titleCursor = 102;
+		}
+	}
+
+	public virtual void ButtonOffEffect()
+	{
+		this.animation.Play("TMBMouseExit");
+	}
+
+}

@@ -1,0 +1,39 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+/// <summary>
+/// Keeps this object far off screen and jumps it to a random spot when the timer expires, giving a
+/// brief flash.
+/// </summary>
+[Serializable]
+public class TwinkleStars : MonoBehaviour
+{
+	private float timer;
+
+	private float ct;
+
+	public TwinkleStars()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		this.ct += Time.deltaTime;
+		// Each frame moves x back to -60, so the star is visible only on the frame it jumps.
+		this.transform.position = new Vector3(-60, this.transform.position.y, this.transform.position.z);
+		if (!(this.ct <= this.timer))
+		{
+			this.transform.position = new Vector3(UnityEngine.Random.Range((float)(-11), (float)11), UnityEngine.Random.Range((float)(-8), (float)(-2)), this.transform.position.z);
+			// Range arguments are reversed; Random.Range still returns a value between 0.01 and
+			// 0.06.
+			this.timer = UnityEngine.Random.Range((float)6.0E-2, (float)1.0E-2);
+			this.ct = (float)0;
+		}
+	}
+
+}

@@ -1,0 +1,30 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+/// <summary>
+/// Turns this object to face target each frame; the other fields are not read here.
+/// </summary>
+[Serializable]
+public class f : MonoBehaviour
+{
+	public Transform target;
+
+	public float smooth;
+
+	public float distance;
+
+	private float yVelocity;
+
+	public f()
+	{
+		this.smooth = (float)0.3;
+		this.distance = (float)5;
+	}
+
+	public virtual void Update()
+	{
+		this.transform.LookAt(this.target);
+	}
+
+}
