@@ -241,12 +241,11 @@ public class StateManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Adds one mark to the solid bar text built in the last Update, bringing it up to the blink
-	/// bar's length.
+	/// Puts the blink bar text, which hpBar holds after the last Update, on the solid bar, bringing
+	/// it up to the blink bar's length.
 	/// </summary>
 	public virtual void RiseHpBlink()
 	{
-		this.hpBar = RuntimeServices.op_Addition(this.hpBar, "|");
 		((TextMesh)(TextMesh)this.hpDisplay.GetComponent(typeof(TextMesh))).text = this.hpBar;
 	}
 
