@@ -145,7 +145,10 @@ public static class Scenes
 		return block;
 	}
 
-	/// <summary>The time-restoring block: its body is removed at the explosion, the rest with its text 3 s later.</summary>
+	/// <summary>
+	/// The time-restoring block: the same block as a body, removed at the explosion, and the rest
+	/// with its text 3 s later, or at once when the body is thrown.
+	/// </summary>
 	static GameObject TimeBlock(Texture alert)
 	{
 		var block = Make("Block03");
@@ -153,6 +156,7 @@ public static class Scenes
 		var body = Make("Block03Body", 0, 0, 0, block);
 		body.AddComponent<Renderer>().material.mainTexture = new Texture { name = "Block03" };
 		body.AddComponent<DisplayCursor>().cursor = Make("Cursor", 0, 0, -0.5f, body, false);
+		body.AddComponent<BlockDestroyer>();
 		var explosion = Explosion(body);
 		explosion.AddComponent<ExplodeBlockHP>().block03 = body;
 		var info = explosion.AddComponent<InfoReHP>();
@@ -181,7 +185,7 @@ public static class Scenes
 	{
 		var explosion = Make("Explosion", 0, 0, 0, block, false);
 		explosion.AddComponent<ExplosionEffect>();
-		Clip(explosion, "Explode", 0.3f, false, true, ("ExplodeBlock", 0.3f));
+		Clip(explosion, "Explode", 0.3f, false, true, ("ExplodeBlock", 0));
 		return explosion;
 	}
 
