@@ -20,33 +20,39 @@ public static class Program
 			var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0)
 				continue;
+			string verb = words[0], arg = words.Length == 2 ? words[1] : null;
 			GameObject target = null;
-			if (words.Length == 2 && words[0] != "wait" && words[0] != "key" && (target = Find(words[1])) == null)
+			if ((verb == "hover" || verb == "click") && arg != null && (target = Find(arg)) == null)
 			{
-				Console.WriteLine("no object " + words[1]);
+				Console.WriteLine("no object " + arg);
 				continue;
 			}
-			if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
+			switch (words.Length > 2 ? "" : verb)
 			{
+			case "wait" when float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds):
 				for (int i = 0; i < Math.Round(seconds / Engine.step); i++)
 					Engine.Frame();
-			}
-			else if (words[0] == "hover" && target != null || words[0] == "click" && words.Length <= 2 || words[0] == "key" && words.Length == 2)
-			{
+				break;
+			case "hover" when target != null:
+			case "click":
 				Engine.mouse = target ?? Engine.mouse;
-				Engine.press = words[0] == "click";
-				Engine.key = words[0] == "key" ? words[1] : null;
+				Engine.press = verb == "click";
 				Engine.Frame();
-			}
-			else if (words[0] == "show" && words.Length == 1)
-			{
+				break;
+			case "key" when arg != null:
+				Engine.key = arg;
+				Engine.Frame();
+				break;
+			case "show" when arg == null:
 				foreach (var go in Engine.objects.Where(o => o.activeInHierarchy).ToArray())
 					Console.WriteLine("{0} {1} {2}{3}{4}", go.GetInstanceID(), go.name, go.transform.position,
 						go.GetComponent<TextMesh>()?.text is string text ? " \"" + text + "\"" : go.guiText?.text is string gui ? " \"" + gui + "\"" : "",
 						go.GetComponent<Renderer>()?.material.mainTexture is Texture t ? " [" + t.name + "]" : "");
-			}
-			else
+				break;
+			default:
 				Console.WriteLine("can't read: " + line);
+				break;
+			}
 		}
 	}
 

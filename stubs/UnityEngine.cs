@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 
@@ -255,7 +256,7 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float k) { return new Vector3(a.x * k, a.y * k, a.z * k); }
-		public override string ToString() { return string.Format("({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
 	}
 
 	public struct Vector2
@@ -324,7 +325,7 @@ namespace UnityEngine
 	{
 		public bool playOnAwake;
 		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
+		public void Play() { isPlaying = true; Debug.Log(gameObject.name + " plays its sound"); }
 		public void Pause() { isPlaying = false; }
 		public void Stop() { isPlaying = false; }
 		public void PlayOneShot(AudioClip clip, float volume = 1) { isPlaying = true; Debug.Log(gameObject.name + " plays " + clip?.name); }
@@ -381,6 +382,7 @@ namespace UnityEngine
 			playing = playing ?? new List<Playing>();
 			playing.RemoveAll(p => p.clip == c);
 			playing.Add(new Playing { clip = c });
+			Debug.Log(gameObject.name + " plays " + name);
 		}
 
 		/// <summary>Moves each playing clip on by deltaTime, calling the events it passes as SendMessage does.</summary>
