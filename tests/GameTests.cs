@@ -266,7 +266,7 @@ public class GameTests : Play
 		Until(() => put.level == 24);
 		Assert.Equal((13, 4000, 4000 + 600), (Com.streak, put.bonusPoint, Com.score));
 		Assert.InRange(put.sequence, 5, 7);
-		foreach (var (level, fallsTo) in new[] { (23, 12), (18, 18) })
+		foreach (var (level, fallsTo) in new[] { (19, 12), (18, 18) })
 		{
 			Until(() => Com.progress == 3);
 			put.level = level;

@@ -14,6 +14,8 @@ public abstract class Play
 {
 	protected Play()
 	{
+		foreach (var go in Engine.objects.ToArray())
+			UnityEngine.Object.DestroyImmediate(go);
 		File.Delete("doesn000.sav");
 		Console.SetError(TextWriter.Null);
 		Time.timeScale = 1;
