@@ -245,8 +245,6 @@ namespace UnityEngine
 			if (l > 0)
 				forward = d * (1 / l);
 		}
-
-		public void Translate(Vector3 by) { position = position + by; }
 	}
 
 	public struct Vector3

@@ -11,7 +11,7 @@ public class CorrectCamera : MonoBehaviour {
 	
 	public virtual void Update () {
 		// Each frame closes deltaTime's share of the remaining gap, easing in.
-		transform.Translate( (posGoal - transform.position) * Time.deltaTime );
+		transform.position += (posGoal - transform.position) * Time.deltaTime;
 	}
 	
 	public virtual void Main () {

@@ -11,14 +11,17 @@ public class LoadRecords : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Both records are zeroed first, and titleLevel -1 is set after the load call.
+	/// Both records are zeroed first, and titleLevel -1 is set after the loads.
 	/// </summary>
 	public virtual void Awake () {
 		
 		Com.rcdScore = 0;
 		Com.rcdStreak = 0;
 
-		ES2.Load<int>(dataFile);
+		if (ES2.Exists(dataFile + "?tag=rcdScore"))
+			Com.rcdScore = ES2.Load<int>(dataFile + "?tag=rcdScore");
+		if (ES2.Exists(dataFile + "?tag=rcdStreak"))
+			Com.rcdStreak = ES2.Load<int>(dataFile + "?tag=rcdStreak");
 
 		Com.titleLevel = -1;
 	}

@@ -22,7 +22,7 @@ public class WaitRetrial : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Checks the left, right and middle buttons; any release starts the restart.
+		// Checks the left, right and middle buttons; the first release starts the restart, once.
 		for (int i = 0; i < 3; i++)
 		{
 			if (Input.GetMouseButtonUp(i))
@@ -31,6 +31,8 @@ public class WaitRetrial : MonoBehaviour
 				this.fadeMask.SetActive(true);
 				this.fadeMask.animation.Play("TScreenFadeOut");
 				StartCoroutine(this.MainRestart());
+				this.enabled = false;
+				return;
 			}
 		}
 	}
