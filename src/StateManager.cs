@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -112,7 +110,7 @@ public class StateManager : MonoBehaviour
 			this.hpBar = null;
 			while (0 < this.hpBarLength)
 			{
-				this.hpBar = RuntimeServices.op_Addition(this.hpBar, "|");
+				this.hpBar += "|";
 				this.hpBarLength--;
 			}
 			((TextMesh)(TextMesh)this.hpDisplay.GetComponent(typeof(TextMesh))).text = this.hpBar;
@@ -121,7 +119,7 @@ public class StateManager : MonoBehaviour
 			this.hpBar = null;
 			while (0 < this.hpBarLength)
 			{
-				this.hpBar = RuntimeServices.op_Addition(this.hpBar, "|");
+				this.hpBar += "|";
 				this.hpBarLength--;
 			}
 			((TextMesh)(TextMesh)this.hpBlink.GetComponent(typeof(TextMesh))).text = this.hpBar;
@@ -183,20 +181,20 @@ public class StateManager : MonoBehaviour
 		{
 			global::Com.rcdScore = global::Com.score;
 			global::Com.rcdStreak = this.draftRcdStreak;
-			ES2.Save(global::Com.rcdScore, RuntimeServices.op_Addition(this.dataFile, "?tag=rcdScore"));
-			ES2.Save(global::Com.rcdStreak, RuntimeServices.op_Addition(this.dataFile, "?tag=rcdStreak"));
+			ES2.Save(global::Com.rcdScore, this.dataFile + "?tag=rcdScore");
+			ES2.Save(global::Com.rcdStreak, this.dataFile + "?tag=rcdStreak");
 			this.tRC.SetActive(true);
 		}
 		else if (global::Com.score > global::Com.rcdScore)
 		{
 			global::Com.rcdScore = global::Com.score;
-			ES2.Save(global::Com.rcdScore, RuntimeServices.op_Addition(this.dataFile, "?tag=rcdScore"));
+			ES2.Save(global::Com.rcdScore, this.dataFile + "?tag=rcdScore");
 			this.tRC2.SetActive(true);
 		}
 		else if (this.draftRcdStreak > global::Com.rcdStreak)
 		{
 			global::Com.rcdStreak = this.draftRcdStreak;
-			ES2.Save(global::Com.rcdStreak, RuntimeServices.op_Addition(this.dataFile, "?tag=rcdStreak"));
+			ES2.Save(global::Com.rcdStreak, this.dataFile + "?tag=rcdStreak");
 			this.tRC3.SetActive(true);
 		}
 		else

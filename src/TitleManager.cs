@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -38,13 +36,13 @@ public class TitleManager : MonoBehaviour
 		global::Com.rcdScore = 0;
 		global::Com.rcdStreak = 0;
 		// Missing tags leave the bests at zero, so a first run needs no save file.
-		if (ES2.Exists(RuntimeServices.op_Addition(this.dataFile, "?tag=rcdScore")))
+		if (ES2.Exists(this.dataFile + "?tag=rcdScore"))
 		{
-			global::Com.rcdScore = ES2.Load<int>(RuntimeServices.op_Addition(this.dataFile, "?tag=rcdScore"));
+			global::Com.rcdScore = ES2.Load<int>(this.dataFile + "?tag=rcdScore");
 		}
-		if (ES2.Exists(RuntimeServices.op_Addition(this.dataFile, "?tag=rcdStreak")))
+		if (ES2.Exists(this.dataFile + "?tag=rcdStreak"))
 		{
-			global::Com.rcdStreak = ES2.Load<int>(RuntimeServices.op_Addition(this.dataFile, "?tag=rcdStreak"));
+			global::Com.rcdStreak = ES2.Load<int>(this.dataFile + "?tag=rcdStreak");
 		}
 	}
 

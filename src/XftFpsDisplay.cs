@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -62,7 +60,7 @@ public class XftFpsDisplay : MonoBehaviour
 			float num2 = (float)(this.frames / (num - this.lastInterval));
 			// The floor of 1e-05 prevents division by zero when no time has passed.
 			float num3 = (float)1000 / Mathf.Max(num2, 1.0E-05f);
-			this.gui.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(num3.ToString("f1"), "ms "), num2.ToString("f2")), "FPS");
+			this.gui.text = num3.ToString("f1") + "ms " + num2.ToString("f2") + "FPS";
 			this.frames = 0;
 			this.lastInterval = (double)num;
 		}
