@@ -219,9 +219,9 @@ public class PutBlocks : MonoBehaviour {
 		blocks[bc].AddComponent(blockVars[bc]);
 		// Placed one unit above its slot; order1 is 1-based, hence the minus 1.
 		blocks[bc].transform.position = new Vector3(
-			posTable[(int)(order1[bc] - 1)].position.x,
-			(posTable[(int)(order1[bc] - 1)].position.y + 1),
-			posTable[(int)(order1[bc] - 1)].position.z
+			posTable[order1[bc] - 1].position.x,
+			(posTable[order1[bc] - 1].position.y + 1),
+			posTable[order1[bc] - 1].position.z
 		);
 	}
 	

@@ -55,7 +55,7 @@ public class StateManager : MonoBehaviour
 	public StateManager()
 	{
 		this.dataFile = "doesn000.sav";
-		this.maxHitPoint = (float)15;
+		this.maxHitPoint = 15;
 	}
 	
 	/// <summary>
@@ -89,7 +89,7 @@ public class StateManager : MonoBehaviour
 		{
 			this.tempTime = this.tempTime + Time.deltaTime;
 			// The intro waits 2.5 seconds of scaled time before gameCore is switched on.
-			if (!(this.tempTime <= (float)2.5))
+			if (!(this.tempTime <= 2.5f))
 			{
 				this.progress = (short)1;
 			}
@@ -103,7 +103,7 @@ public class StateManager : MonoBehaviour
 		{
 			// Solid bar uses floor and the blink bar uses ceil, so with 15 max and 7 hit points
 			// the bars show 4 and 5 marks; the extra mark is the part being lost.
-			this.hpBarLength = Mathf.FloorToInt(global::Com.hitPoint / this.maxHitPoint * (float)10);
+			this.hpBarLength = Mathf.FloorToInt(global::Com.hitPoint / this.maxHitPoint * 10);
 			MonoBehaviour.print(this.hpBarLength);
 			// Reset to null so the string is rebuilt from empty each frame; at zero hit points the
 			// text stays null.
@@ -113,8 +113,8 @@ public class StateManager : MonoBehaviour
 				this.hpBar += "|";
 				this.hpBarLength--;
 			}
-			((TextMesh)(TextMesh)this.hpDisplay.GetComponent(typeof(TextMesh))).text = this.hpBar;
-			this.hpBarLength = Mathf.CeilToInt(global::Com.hitPoint / this.maxHitPoint * (float)10);
+			((TextMesh)this.hpDisplay.GetComponent(typeof(TextMesh))).text = this.hpBar;
+			this.hpBarLength = Mathf.CeilToInt(global::Com.hitPoint / this.maxHitPoint * 10);
 			MonoBehaviour.print(this.hpBarLength);
 			this.hpBar = null;
 			while (0 < this.hpBarLength)
@@ -122,9 +122,9 @@ public class StateManager : MonoBehaviour
 				this.hpBar += "|";
 				this.hpBarLength--;
 			}
-			((TextMesh)(TextMesh)this.hpBlink.GetComponent(typeof(TextMesh))).text = this.hpBar;
-			((TextMesh)(TextMesh)this.scoreDisplay.GetComponent(typeof(TextMesh))).text = global::Com.score.ToString("0000000");
-			((TextMesh)(TextMesh)this.streakDisplay.GetComponent(typeof(TextMesh))).text = global::Com.streak.ToString();
+			((TextMesh)this.hpBlink.GetComponent(typeof(TextMesh))).text = this.hpBar;
+			((TextMesh)this.scoreDisplay.GetComponent(typeof(TextMesh))).text = global::Com.score.ToString("0000000");
+			((TextMesh)this.streakDisplay.GetComponent(typeof(TextMesh))).text = global::Com.streak.ToString();
 			// Best streak of this run is kept here, since Com.streak can drop back before the run
 			// ends.
 			if (global::Com.streak > this.draftRcdStreak)
@@ -139,7 +139,7 @@ public class StateManager : MonoBehaviour
 			}
 			// Zero or below ends play; progress moves to 3 so this block, and the escape pause, no
 			// longer run.
-			if (!(global::Com.hitPoint > (float)0))
+			if (!(global::Com.hitPoint > 0))
 			{
 				UnityEngine.Object.Destroy(GameObject.Find("BlockController"));
 				this.animation.Play("OutroManager", PlayMode.StopAll);
@@ -152,12 +152,12 @@ public class StateManager : MonoBehaviour
 				{
 					// Pausing sets timeScale to zero, which also freezes the intro timer and
 					// anything driven by deltaTime.
-					Time.timeScale = (float)0;
+					Time.timeScale = 0;
 					global::Com.pause = true;
 				}
 				else
 				{
-					Time.timeScale = (float)1;
+					Time.timeScale = 1;
 					global::Com.pause = false;
 				}
 			}
@@ -244,7 +244,7 @@ public class StateManager : MonoBehaviour
 	/// </summary>
 	public virtual void RiseHpBlink()
 	{
-		((TextMesh)(TextMesh)this.hpDisplay.GetComponent(typeof(TextMesh))).text = this.hpBar;
+		((TextMesh)this.hpDisplay.GetComponent(typeof(TextMesh))).text = this.hpBar;
 	}
 
 }

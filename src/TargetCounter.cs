@@ -23,7 +23,7 @@ public class TargetCounter : MonoBehaviour
 
 	public TargetCounter()
 	{
-		this.smoothTime = (float)0.3;
+		this.smoothTime = 0.3f;
 	}
 	
 	public virtual void Update()

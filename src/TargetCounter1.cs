@@ -19,7 +19,7 @@ public class TargetCounter1 : MonoBehaviour
 
 	public TargetCounter1()
 	{
-		this.smoothTime = (float)0.3;
+		this.smoothTime = 0.3f;
 	}
 	
 	public virtual void Update()
@@ -29,7 +29,7 @@ public class TargetCounter1 : MonoBehaviour
 		float num3 = Mathf.SmoothDamp(this.transform.position.z, this.target.position.z, ref this.zVelocity, this.smoothTime);
 		this.transform.position = new Vector3(num, num2, num3);
 		// Logs every frame while the vertical velocity stays below 0.001 in size.
-		if (!(Mathf.Abs(this.yVelocity) >= (float)0.001))
+		if (!(Mathf.Abs(this.yVelocity) >= 0.001f))
 		{
 			print("OK!!");
 		}

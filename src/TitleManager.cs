@@ -74,7 +74,7 @@ public class TitleManager : MonoBehaviour
 	public virtual IEnumerator LoadMain()
 	{
 		// 0.9 seconds lets the entry sound and mask play before the scene change.
-		yield return new WaitForSeconds((float)0.9);
+		yield return new WaitForSeconds(0.9f);
 		Application.LoadLevel("scene131121a");
 	}
 

@@ -27,11 +27,11 @@ public class TwinkleStars : MonoBehaviour
 		this.transform.position = new Vector3(-60, this.transform.position.y, this.transform.position.z);
 		if (!(this.ct <= this.timer))
 		{
-			this.transform.position = new Vector3(UnityEngine.Random.Range((float)(-11), (float)11), UnityEngine.Random.Range((float)(-8), (float)(-2)), this.transform.position.z);
+			this.transform.position = new Vector3(UnityEngine.Random.Range(-11f, 11f), UnityEngine.Random.Range(-8f, -2f), this.transform.position.z);
 			// Range arguments are reversed; Random.Range still returns a value between 0.01 and
 			// 0.06.
-			this.timer = UnityEngine.Random.Range((float)6.0E-2, (float)1.0E-2);
-			this.ct = (float)0;
+			this.timer = UnityEngine.Random.Range(0.06f, 0.01f);
+			this.ct = 0;
 		}
 	}
 

@@ -39,7 +39,7 @@ public class WaitRetrial : MonoBehaviour
 	public virtual IEnumerator MainRestart()
 	{
 		// 0.9 seconds matches the fade and entry sound before reloading.
-		yield return new WaitForSeconds((float)0.9);
+		yield return new WaitForSeconds(0.9f);
 		Application.LoadLevel("scene131121a");
 	}
 

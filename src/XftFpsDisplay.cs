@@ -18,12 +18,12 @@ public class XftFpsDisplay : MonoBehaviour
 
 	public XftFpsDisplay()
 	{
-		this.updateInterval = (float)1;
+		this.updateInterval = 1;
 	}
 
 	public virtual void Start()
 	{
-		this.lastInterval = (double)Time.realtimeSinceStartup;
+		this.lastInterval = Time.realtimeSinceStartup;
 		this.frames = 0;
 	}
 
@@ -52,17 +52,17 @@ public class XftFpsDisplay : MonoBehaviour
 					typeof(GUIText)
 				});
 				gameObject.hideFlags = HideFlags.HideAndDontSave;
-				gameObject.transform.position = new Vector3((float)0, (float)0, (float)0);
+				gameObject.transform.position = Vector3.zero;
 				this.gui = gameObject.guiText;
-				this.gui.pixelOffset = new Vector2((float)120, (float)55);
+				this.gui.pixelOffset = new Vector2(120, 55);
 			}
 			// For example, 60 frames in 1.0 second gives 60 FPS and 16.7 ms.
 			float num2 = (float)(this.frames / (num - this.lastInterval));
 			// The floor of 1e-05 prevents division by zero when no time has passed.
-			float num3 = (float)1000 / Mathf.Max(num2, 1.0E-05f);
+			float num3 = 1000 / Mathf.Max(num2, 1.0E-05f);
 			this.gui.text = num3.ToString("f1") + "ms " + num2.ToString("f2") + "FPS";
 			this.frames = 0;
-			this.lastInterval = (double)num;
+			this.lastInterval = num;
 		}
 	}
 

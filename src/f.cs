@@ -17,8 +17,8 @@ public class f : MonoBehaviour
 
 	public f()
 	{
-		this.smooth = (float)0.3;
-		this.distance = (float)5;
+		this.smooth = 0.3f;
+		this.distance = 5;
 	}
 
 	public virtual void Update()
