@@ -28,10 +28,10 @@ public class TargetCounter : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		float num = Mathf.SmoothDamp(this.transform.position.x, this.target.position.x, ref this.xVelocity, this.smoothTime);
-		float num2 = Mathf.SmoothDamp(this.transform.position.y, this.target.position.y, ref this.yVelocity, this.smoothTime);
-		float num3 = Mathf.SmoothDamp(this.transform.position.z, this.target.position.z, ref this.zVelocity, this.smoothTime);
-		this.transform.position = new Vector3(num, num2, num3);
+		float newPositionX = Mathf.SmoothDamp(this.transform.position.x, this.target.position.x, ref this.xVelocity, this.smoothTime);
+		float newPositionY = Mathf.SmoothDamp(this.transform.position.y, this.target.position.y, ref this.yVelocity, this.smoothTime);
+		float newPositionZ = Mathf.SmoothDamp(this.transform.position.z, this.target.position.z, ref this.zVelocity, this.smoothTime);
+		this.transform.position = new Vector3(newPositionX, newPositionY, newPositionZ);
 	}
 
 }

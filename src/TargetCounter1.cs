@@ -24,10 +24,10 @@ public class TargetCounter1 : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		float num = Mathf.SmoothDamp(this.transform.position.x, this.target.position.x, ref this.xVelocity, this.smoothTime);
-		float num2 = Mathf.SmoothDamp(this.transform.position.y, this.target.position.y, ref this.yVelocity, this.smoothTime);
-		float num3 = Mathf.SmoothDamp(this.transform.position.z, this.target.position.z, ref this.zVelocity, this.smoothTime);
-		this.transform.position = new Vector3(num, num2, num3);
+		float newPositionX = Mathf.SmoothDamp(this.transform.position.x, this.target.position.x, ref this.xVelocity, this.smoothTime);
+		float newPositionY = Mathf.SmoothDamp(this.transform.position.y, this.target.position.y, ref this.yVelocity, this.smoothTime);
+		float newPositionZ = Mathf.SmoothDamp(this.transform.position.z, this.target.position.z, ref this.zVelocity, this.smoothTime);
+		this.transform.position = new Vector3(newPositionX, newPositionY, newPositionZ);
 		// Logs every frame while the vertical velocity stays below 0.001 in size.
 		if (!(Mathf.Abs(this.yVelocity) >= 0.001f))
 		{

@@ -40,10 +40,10 @@ public class XftFpsDisplay : MonoBehaviour
 	public virtual void Update()
 	{
 		this.frames++;
-		float num = Time.realtimeSinceStartup;
+		float timeNow = Time.realtimeSinceStartup;
 		// Refreshes once per updateInterval of real time, so pausing with timeScale does not stop
 		// it.
-		if (!(num <= this.lastInterval + this.updateInterval))
+		if (!(timeNow <= this.lastInterval + this.updateInterval))
 		{
 			if (!this.gui)
 			{
@@ -57,12 +57,12 @@ public class XftFpsDisplay : MonoBehaviour
 				this.gui.pixelOffset = new Vector2(120, 55);
 			}
 			// For example, 60 frames in 1.0 second gives 60 FPS and 16.7 ms.
-			float num2 = (float)(this.frames / (num - this.lastInterval));
+			float fps = (float)(this.frames / (timeNow - this.lastInterval));
 			// The floor of 1e-05 prevents division by zero when no time has passed.
-			float num3 = 1000 / Mathf.Max(num2, 1.0E-05f);
-			this.gui.text = num3.ToString("f1") + "ms " + num2.ToString("f2") + "FPS";
+			float ms = 1000 / Mathf.Max(fps, 1.0E-05f);
+			this.gui.text = ms.ToString("f1") + "ms " + fps.ToString("f2") + "FPS";
 			this.frames = 0;
-			this.lastInterval = num;
+			this.lastInterval = timeNow;
 		}
 	}
 
