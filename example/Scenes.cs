@@ -122,7 +122,7 @@ public static class Scenes
 		Make("PodFollower").AddComponent<MovePodTarget>().target = target;
 		Make("Counter").AddComponent<TargetCounter>().target = target;
 		Make("Counter1").AddComponent<TargetCounter1>().target = target;
-		Make("Facer", 0, 0, 2).AddComponent<f>().target = target;
+		Make("Facer", 0, 0, 2).AddComponent<FaceTarget>().target = target;
 		Make("FPS").AddComponent<XftFpsDisplay>();
 	}
 

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Turns this object to face target each frame; the other fields are not read here.
 /// </summary>
 [Serializable]
-public class f : MonoBehaviour
+public class FaceTarget : MonoBehaviour
 {
 	public Transform target;
 
@@ -15,7 +15,7 @@ public class f : MonoBehaviour
 
 	private float yVelocity;
 
-	public f()
+	public FaceTarget()
 	{
 		this.smooth = 0.3f;
 		this.distance = 5;
