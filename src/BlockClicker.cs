@@ -61,11 +61,9 @@ public class BlockClicker : MonoBehaviour {
 	
 	
 	public virtual void OnMouseDown () {
-		var tFlag= true;
-
 		// Clicks count only while awaiting answers with no miss yet. Answer is incremented before
 		// the compare, so the first click must land on block 1.
-		if( !(Com.pause) && ( Com.progress == 3 ) && ( Com.exactitude == tFlag ) ) {
+		if( !(Com.pause) && ( Com.progress == 3 ) && ( Com.exactitude ) ) {
 			Com.answer = Com.answer + 1;
 			Debug.Log(Com.answer);
 			

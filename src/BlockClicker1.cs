@@ -53,11 +53,9 @@ public class BlockClicker1 : MonoBehaviour {
 	}
 	
 	public virtual void OnMouseDown () {
-		var tFlag= true;
-	
 		// A miss marks this block with alertTexture. Setting exactitude false then starts every
 		// remaining block's flight.
-		if( !Com.pause && ( Com.progress == 3 ) && ( Com.exactitude == tFlag ) ) {
+		if( !Com.pause && ( Com.progress == 3 ) && ( Com.exactitude ) ) {
 			Com.answer = Com.answer + 1;
 			Debug.Log(Com.answer);
 			
