@@ -64,18 +64,18 @@ public class StateManager : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		global::Com.hitPoint = this.maxHitPoint;
-		global::Com.score = 0;
-		global::Com.streak = 0;
-		global::Com.damaged = false;
-		global::Com.pause = false;
-		global::Com.answer = 0;
-		global::Com.remains = 0;
-		global::Com.progress = 0;
-		global::Com.blockNumber = 0;
-		global::Com.exactitude = true;
-		global::Com.disposal = false;
-		global::Com.knockOut = false;
+		Com.hitPoint = this.maxHitPoint;
+		Com.score = 0;
+		Com.streak = 0;
+		Com.damaged = false;
+		Com.pause = false;
+		Com.answer = 0;
+		Com.remains = 0;
+		Com.progress = 0;
+		Com.blockNumber = 0;
+		Com.exactitude = true;
+		Com.disposal = false;
+		Com.knockOut = false;
 	}
 	
 	public virtual void Start()
@@ -103,8 +103,8 @@ public class StateManager : MonoBehaviour
 		{
 			// Solid bar uses floor and the blink bar uses ceil, so with 15 max and 7 hit points
 			// the bars show 4 and 5 marks; the extra mark is the part being lost.
-			this.hpBarLength = Mathf.FloorToInt(global::Com.hitPoint / this.maxHitPoint * 10);
-			MonoBehaviour.print(this.hpBarLength);
+			this.hpBarLength = Mathf.FloorToInt(Com.hitPoint / this.maxHitPoint * 10);
+			print(this.hpBarLength);
 			// Reset to null so the string is rebuilt from empty each frame; at zero hit points the
 			// text stays null.
 			this.hpBar = null;
@@ -114,8 +114,8 @@ public class StateManager : MonoBehaviour
 				this.hpBarLength--;
 			}
 			((TextMesh)this.hpDisplay.GetComponent(typeof(TextMesh))).text = this.hpBar;
-			this.hpBarLength = Mathf.CeilToInt(global::Com.hitPoint / this.maxHitPoint * 10);
-			MonoBehaviour.print(this.hpBarLength);
+			this.hpBarLength = Mathf.CeilToInt(Com.hitPoint / this.maxHitPoint * 10);
+			print(this.hpBarLength);
 			this.hpBar = null;
 			while (0 < this.hpBarLength)
 			{
@@ -123,23 +123,23 @@ public class StateManager : MonoBehaviour
 				this.hpBarLength--;
 			}
 			((TextMesh)this.hpBlink.GetComponent(typeof(TextMesh))).text = this.hpBar;
-			((TextMesh)this.scoreDisplay.GetComponent(typeof(TextMesh))).text = global::Com.score.ToString("0000000");
-			((TextMesh)this.streakDisplay.GetComponent(typeof(TextMesh))).text = global::Com.streak.ToString();
+			((TextMesh)this.scoreDisplay.GetComponent(typeof(TextMesh))).text = Com.score.ToString("0000000");
+			((TextMesh)this.streakDisplay.GetComponent(typeof(TextMesh))).text = Com.streak.ToString();
 			// Best streak of this run is kept here, since Com.streak can drop back before the run
 			// ends.
-			if (global::Com.streak > this.draftRcdStreak)
+			if (Com.streak > this.draftRcdStreak)
 			{
-				this.draftRcdStreak = global::Com.streak;
+				this.draftRcdStreak = Com.streak;
 			}
-			if (global::Com.damaged)
+			if (Com.damaged)
 			{
 				// Cleared first so one damage flag spawns exactly one effect.
-				global::Com.damaged = false;
+				Com.damaged = false;
 				UnityEngine.Object.Instantiate(this.damageEffect);
 			}
 			// Zero or below ends play; progress moves to 3 so this block, and the escape pause, no
 			// longer run.
-			if (!(global::Com.hitPoint > 0))
+			if (!(Com.hitPoint > 0))
 			{
 				UnityEngine.Object.Destroy(GameObject.Find("BlockController"));
 				this.animation.Play("OutroManager", PlayMode.StopAll);
@@ -148,25 +148,25 @@ public class StateManager : MonoBehaviour
 			}
 			if (Input.GetKeyUp("escape"))
 			{
-				if (!global::Com.pause)
+				if (!Com.pause)
 				{
 					// Pausing sets timeScale to zero, which also freezes the intro timer and
 					// anything driven by deltaTime.
 					Time.timeScale = 0;
-					global::Com.pause = true;
+					Com.pause = true;
 				}
 				else
 				{
 					Time.timeScale = 1;
-					global::Com.pause = false;
+					Com.pause = false;
 				}
 			}
 		}
 		// knockOut waits until Com.remains is zero, so it may be set several frames after hit
 		// points run out.
-		if (this.progress == 3 && global::Com.remains == 0)
+		if (this.progress == 3 && Com.remains == 0)
 		{
-			global::Com.knockOut = true;
+			Com.knockOut = true;
 			this.progress = (short)4;
 		}
 	}
@@ -177,24 +177,24 @@ public class StateManager : MonoBehaviour
 	/// </summary>
 	public virtual void RecordScore()
 	{
-		if (global::Com.score > global::Com.rcdScore && this.draftRcdStreak > global::Com.rcdStreak)
+		if (Com.score > Com.rcdScore && this.draftRcdStreak > Com.rcdStreak)
 		{
-			global::Com.rcdScore = global::Com.score;
-			global::Com.rcdStreak = this.draftRcdStreak;
-			ES2.Save(global::Com.rcdScore, this.dataFile + "?tag=rcdScore");
-			ES2.Save(global::Com.rcdStreak, this.dataFile + "?tag=rcdStreak");
+			Com.rcdScore = Com.score;
+			Com.rcdStreak = this.draftRcdStreak;
+			ES2.Save(Com.rcdScore, this.dataFile + "?tag=rcdScore");
+			ES2.Save(Com.rcdStreak, this.dataFile + "?tag=rcdStreak");
 			this.tRC.SetActive(true);
 		}
-		else if (global::Com.score > global::Com.rcdScore)
+		else if (Com.score > Com.rcdScore)
 		{
-			global::Com.rcdScore = global::Com.score;
-			ES2.Save(global::Com.rcdScore, this.dataFile + "?tag=rcdScore");
+			Com.rcdScore = Com.score;
+			ES2.Save(Com.rcdScore, this.dataFile + "?tag=rcdScore");
 			this.tRC2.SetActive(true);
 		}
-		else if (this.draftRcdStreak > global::Com.rcdStreak)
+		else if (this.draftRcdStreak > Com.rcdStreak)
 		{
-			global::Com.rcdStreak = this.draftRcdStreak;
-			ES2.Save(global::Com.rcdStreak, this.dataFile + "?tag=rcdStreak");
+			Com.rcdStreak = this.draftRcdStreak;
+			ES2.Save(Com.rcdStreak, this.dataFile + "?tag=rcdStreak");
 			this.tRC3.SetActive(true);
 		}
 		else

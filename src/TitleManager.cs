@@ -32,17 +32,17 @@ public class TitleManager : MonoBehaviour
 	public virtual void Awake()
 	{
 		// -1 keeps the buttons inert until ActivateMenuButton sets level 0.
-		global::Com.titleLevel = -1;
-		global::Com.rcdScore = 0;
-		global::Com.rcdStreak = 0;
+		Com.titleLevel = -1;
+		Com.rcdScore = 0;
+		Com.rcdStreak = 0;
 		// Missing tags leave the bests at zero, so a first run needs no save file.
 		if (ES2.Exists(this.dataFile + "?tag=rcdScore"))
 		{
-			global::Com.rcdScore = ES2.Load<int>(this.dataFile + "?tag=rcdScore");
+			Com.rcdScore = ES2.Load<int>(this.dataFile + "?tag=rcdScore");
 		}
 		if (ES2.Exists(this.dataFile + "?tag=rcdStreak"))
 		{
-			global::Com.rcdStreak = ES2.Load<int>(this.dataFile + "?tag=rcdStreak");
+			Com.rcdStreak = ES2.Load<int>(this.dataFile + "?tag=rcdStreak");
 		}
 	}
 
@@ -52,7 +52,7 @@ public class TitleManager : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (global::Com.titleLevel == 1)
+		if (Com.titleLevel == 1)
 		{
 			UnityEngine.Object.Instantiate(this.entrySound);
 			this.titleBackExploder.enabled = true;
@@ -60,14 +60,14 @@ public class TitleManager : MonoBehaviour
 			this.screenMask.SetActive(true);
 			StartCoroutine(this.LoadMain());
 			// Reset at once so this branch, and LoadLevel, run only once.
-			global::Com.titleLevel = -1;
+			Com.titleLevel = -1;
 		}
-		if (global::Com.titleLevel == 2)
+		if (Com.titleLevel == 2)
 		{
 			this.resultScreen.SetActive(true);
 			// Level 3 stops this branch from repeating and tells the old button not to play its
 			// exit animation.
-			global::Com.titleLevel = 3;
+			Com.titleLevel = 3;
 		}
 	}
 
@@ -90,8 +90,8 @@ public class TitleManager : MonoBehaviour
 
 	public virtual void ActivateMenuButton()
 	{
-		global::Com.titleLevel = 0;
-		global::Com.titleCursor = 100;
+		Com.titleLevel = 0;
+		Com.titleCursor = 100;
 	}
 
 }

@@ -17,36 +17,36 @@ public class TitleMenuButton1 : MonoBehaviour
 	public virtual void Update()
 	{
 		// Cursor 100, set by ActivateMenuButton, highlights this button by default.
-		if (global::Com.titleCursor == 100)
+		if (Com.titleCursor == 100)
 		{
 			this.animation.Play("TMBMouseEnter");
 			this.audio.Play();
-			global::Com.titleCursor = 101;
+			Com.titleCursor = 101;
 		}
-		if (global::Com.titleCursor == 102)
+		if (Com.titleCursor == 102)
 		{
 			this.ButtonOffEffect();
-			global::Com.titleCursor = 103;
+			Com.titleCursor = 103;
 		}
 	}
 
 	public virtual void OnMouseDown()
 	{
-		if (global::Com.titleLevel == 0)
+		if (Com.titleLevel == 0)
 		{
-			global::Com.titleLevel = 1;
-			global::Com.titleCursor = -1;
+			Com.titleLevel = 1;
+			Com.titleCursor = -1;
 		}
 	}
 
 	public virtual void OnMouseEnter()
 	{
 		// Only reacts when the other button holds the highlight, at 103.
-		if (global::Com.titleLevel == 0 && global::Com.titleCursor == 103)
+		if (Com.titleLevel == 0 && Com.titleCursor == 103)
 		{
 			this.animation.Play("TMBMouseEnter");
 			this.audio.Play();
-			global::Com.titleCursor = 104;
+			Com.titleCursor = 104;
 		}
 	}
 

@@ -16,29 +16,29 @@ public class TitleMenuButton2 : MonoBehaviour
 	{
 		// 104 means the first button took the highlight back, so this one drops it and the cursor
 		// returns to 101.
-		if (global::Com.titleCursor == 104)
+		if (Com.titleCursor == 104)
 		{
 			this.ButtonOffEffect();
-			global::Com.titleCursor = 101;
+			Com.titleCursor = 101;
 		}
 	}
 
 	public virtual void OnMouseDown()
 	{
-		if (global::Com.titleLevel == 0)
+		if (Com.titleLevel == 0)
 		{
-			global::Com.titleLevel = 2;
-			global::Com.titleCursor = 105;
+			Com.titleLevel = 2;
+			Com.titleCursor = 105;
 		}
 	}
 
 	public virtual void OnMouseEnter()
 	{
-		if (global::Com.titleLevel == 0 && global::Com.titleCursor == 101)
+		if (Com.titleLevel == 0 && Com.titleCursor == 101)
 		{
 			this.animation.Play("TMBMouseEnter");
 			this.audio.Play();
-			global::Com.titleCursor = 102;
+			Com.titleCursor = 102;
 		}
 	}
 

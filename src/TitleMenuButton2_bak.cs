@@ -17,7 +17,7 @@ public class TitleMenuButton2_bak : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		global::Com.titleLevel = 2;
+		Com.titleLevel = 2;
 	}
 
 	public virtual void OnMouseEnter()
@@ -28,7 +28,7 @@ public class TitleMenuButton2_bak : MonoBehaviour
 	public virtual void OnMouseExit()
 	{
 		// Level 3 means the result screen is open, so the button stays highlighted.
-		if (global::Com.titleLevel != 3)
+		if (Com.titleLevel != 3)
 		{
 			this.animation.CrossFadeQueued("TMBMouseExit", 0.1f, QueueMode.PlayNow);
 		}
